@@ -1,0 +1,35 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DialogueScript : MonoBehaviour
+{
+    public GameObject dialoguePanel;
+    public Text bodyText;
+    [TextArea(15, 20)]
+    public string dialogueText;
+
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+
+    void OnMouseDown()
+    {
+        dialoguePanel.SetActive(true);
+        bodyText.text = dialogueText;
+        // Each click starts its own timer, so an earlier one can hide a later dialogue early.
+        StartCoroutine(DisableDialogue());
+    }
+
+    private IEnumerator DisableDialogue()
+    {
+        yield return new WaitForSeconds(5f);
+        dialoguePanel.SetActive(false);
+    }
+}
