@@ -23,7 +23,8 @@ public class DialogueScript : MonoBehaviour
     {
         dialoguePanel.SetActive(true);
         bodyText.text = dialogueText;
-        // Each click starts its own timer, so an earlier one can hide a later dialogue early.
+        // A new click restarts the timer, so each dialogue stays its full five seconds.
+        StopAllCoroutines();
         StartCoroutine(DisableDialogue());
     }
 

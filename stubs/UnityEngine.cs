@@ -198,6 +198,8 @@ public class MonoBehaviour : Component
         routines.Add(routine);
     }
 
+    public void StopAllCoroutines() => routines.Clear();
+
     // Sent once a frame after Update.
     internal void RunCoroutines()
     {

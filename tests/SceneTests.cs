@@ -19,12 +19,14 @@ public class SceneTests
     }
 
     [Fact]
-    public void NpcTalksFiveSecondsAndShowsBubbleOnHover()
+    public void NpcTalksFiveSecondsAfterLastClickAndShowsBubbleOnHover()
     {
         string text = "Take the car by the road.";
         Assert.EndsWith(text, scene.Run("NPC OnMouseDown"));
-        Assert.EndsWith(text, scene.Run("249"));
-        Assert.DoesNotContain(text, scene.Run("1"));
+        scene.Run("200");
+        scene.Run("NPC OnMouseDown");
+        Assert.EndsWith(text, scene.Run("200"));
+        Assert.DoesNotContain(text, scene.Run("50"));
         Assert.Contains("Bubble", scene.Run("NPC OnMouseEnter"));
         Assert.DoesNotContain("Bubble", scene.Run("NPC OnMouseExit"));
     }
